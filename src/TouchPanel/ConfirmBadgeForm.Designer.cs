@@ -1,0 +1,494 @@
+namespace TouchPanel 
+{
+    public class ConfirmBadgeForm : System.Windows.Forms.Form
+    {
+        const string _jokerBadge = "314159";
+        protected string[] _badgesControl;
+
+        System.Threading.Timer timerCheckNewBadge;
+
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Comportement
+
+        private System.Windows.Forms.Button buttonCancel;
+        private System.Windows.Forms.Label labelMsg;
+        private System.Windows.Forms.Label labelbadge;
+        private System.Windows.Forms.Panel panelButtonsNumBadge;
+        private System.Windows.Forms.Button buttonClearBadge;
+        #endregion
+        private System.Windows.Forms.Button button_1;
+        private System.Windows.Forms.Button button_2;
+        private System.Windows.Forms.Button button33;
+        private System.Windows.Forms.Button button32;
+        private System.Windows.Forms.Button button31;
+        private System.Windows.Forms.Button button30;
+        private System.Windows.Forms.Button button29;
+        private System.Windows.Forms.Button button28;
+        private System.Windows.Forms.Button button21;
+        private System.Windows.Forms.Button button_0;
+        private System.Windows.Forms.Button buttonValider;
+        private System.Windows.Forms.Label labelNum;
+
+        private void InitializeComponent()
+		{
+            this.buttonCancel = new System.Windows.Forms.Button();
+            this.labelMsg = new System.Windows.Forms.Label();
+            this.labelbadge = new System.Windows.Forms.Label();
+            this.panelButtonsNumBadge = new System.Windows.Forms.Panel();
+            this.buttonClearBadge = new System.Windows.Forms.Button();
+            this.button_1 = new System.Windows.Forms.Button();
+            this.button_2 = new System.Windows.Forms.Button();
+            this.button33 = new System.Windows.Forms.Button();
+            this.button32 = new System.Windows.Forms.Button();
+            this.button31 = new System.Windows.Forms.Button();
+            this.button30 = new System.Windows.Forms.Button();
+            this.button29 = new System.Windows.Forms.Button();
+            this.button28 = new System.Windows.Forms.Button();
+            this.button21 = new System.Windows.Forms.Button();
+            this.button_0 = new System.Windows.Forms.Button();
+            this.buttonValider = new System.Windows.Forms.Button();
+            this.labelNum = new System.Windows.Forms.Label();
+            this.panelButtonsNumBadge.SuspendLayout();
+            this.SuspendLayout();
+            //
+            // buttonCancel
+            //
+            this.buttonCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.buttonCancel.BackColor = System.Drawing.Color.Gray;
+            this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.buttonCancel.Font = new System.Drawing.Font("Tahoma", 20F, System.Drawing.FontStyle.Regular);
+            this.buttonCancel.Location = new System.Drawing.Point(235, 367);
+            this.buttonCancel.Name = "buttonCancel";
+            this.buttonCancel.Size = new System.Drawing.Size(160, 76);
+            this.buttonCancel.TabIndex = 1;
+            this.buttonCancel.TabStop = false;
+            this.buttonCancel.Text = "Annuler";
+            //
+            // labelMsg
+            //
+            this.labelMsg.Font = new System.Drawing.Font("Tahoma", 24F, System.Drawing.FontStyle.Regular);
+            this.labelMsg.ForeColor = System.Drawing.Color.LightGray;
+            this.labelMsg.Location = new System.Drawing.Point(0, 16);
+            this.labelMsg.Name = "labelMsg";
+            this.labelMsg.Size = new System.Drawing.Size(792, 54);
+            this.labelMsg.Text = "Passer le badge de contrôle ou taper le mot de passe";
+            this.labelMsg.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+            //
+            // labelbadge
+            //
+            this.labelbadge.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
+            this.labelbadge.Location = new System.Drawing.Point(14, 423);
+            this.labelbadge.Name = "labelbadge";
+            this.labelbadge.Size = new System.Drawing.Size(13, 20);
+            this.labelbadge.Text = "..";
+            //
+            // panelButtonsNumBadge
+            //
+            this.panelButtonsNumBadge.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.panelButtonsNumBadge.BackColor = System.Drawing.Color.White;
+            this.panelButtonsNumBadge.Controls.Add(this.buttonClearBadge);
+            this.panelButtonsNumBadge.Controls.Add(this.button_1);
+            this.panelButtonsNumBadge.Controls.Add(this.button_2);
+            this.panelButtonsNumBadge.Controls.Add(this.button33);
+            this.panelButtonsNumBadge.Controls.Add(this.button32);
+            this.panelButtonsNumBadge.Controls.Add(this.button31);
+            this.panelButtonsNumBadge.Controls.Add(this.button30);
+            this.panelButtonsNumBadge.Controls.Add(this.button29);
+            this.panelButtonsNumBadge.Controls.Add(this.button28);
+            this.panelButtonsNumBadge.Controls.Add(this.button21);
+            this.panelButtonsNumBadge.Controls.Add(this.button_0);
+            this.panelButtonsNumBadge.Location = new System.Drawing.Point(226, 119);
+            this.panelButtonsNumBadge.Name = "panelButtonsNumBadge";
+            this.panelButtonsNumBadge.Size = new System.Drawing.Size(346, 219);
+            //
+            // buttonClearBadge
+            //
+            this.buttonClearBadge.BackColor = System.Drawing.Color.Silver;
+            this.buttonClearBadge.Font = new System.Drawing.Font("Tahoma", 24F, System.Drawing.FontStyle.Bold);
+            this.buttonClearBadge.ForeColor = System.Drawing.Color.FromArgb(192, 0, 0);
+            this.buttonClearBadge.Location = new System.Drawing.Point(261, 148);
+            this.buttonClearBadge.Name = "buttonClearBadge";
+            this.buttonClearBadge.Size = new System.Drawing.Size(80, 65);
+            this.buttonClearBadge.TabIndex = 10;
+            this.buttonClearBadge.Text = "<";
+            this.buttonClearBadge.Click += new System.EventHandler(this.buttonClearNum_Click);
+            //
+            // button_1
+            //
+            this.button_1.BackColor = System.Drawing.Color.Silver;
+            this.button_1.Font = new System.Drawing.Font("Tahoma", 24F, System.Drawing.FontStyle.Bold);
+            this.button_1.ForeColor = System.Drawing.Color.Black;
+            this.button_1.Location = new System.Drawing.Point(89, 6);
+            this.button_1.Name = "button_1";
+            this.button_1.Size = new System.Drawing.Size(80, 65);
+            this.button_1.TabIndex = 9;
+            this.button_1.Text = "1";
+            this.button_1.Click += new System.EventHandler(this.buttonNumBadgeClick);
+            //
+            // button_2
+            //
+            this.button_2.BackColor = System.Drawing.Color.Silver;
+            this.button_2.Font = new System.Drawing.Font("Tahoma", 24F, System.Drawing.FontStyle.Bold);
+            this.button_2.ForeColor = System.Drawing.Color.Black;
+            this.button_2.Location = new System.Drawing.Point(175, 6);
+            this.button_2.Name = "button_2";
+            this.button_2.Size = new System.Drawing.Size(80, 65);
+            this.button_2.TabIndex = 8;
+            this.button_2.Text = "2";
+            this.button_2.Click += new System.EventHandler(this.buttonNumBadgeClick);
+            //
+            // button33
+            //
+            this.button33.BackColor = System.Drawing.Color.Silver;
+            this.button33.Font = new System.Drawing.Font("Tahoma", 24F, System.Drawing.FontStyle.Bold);
+            this.button33.ForeColor = System.Drawing.Color.Black;
+            this.button33.Location = new System.Drawing.Point(3, 77);
+            this.button33.Name = "button33";
+            this.button33.Size = new System.Drawing.Size(80, 65);
+            this.button33.TabIndex = 7;
+            this.button33.Text = "4";
+            this.button33.Click += new System.EventHandler(this.buttonNumBadgeClick);
+            //
+            // button32
+            //
+            this.button32.BackColor = System.Drawing.Color.Silver;
+            this.button32.Font = new System.Drawing.Font("Tahoma", 24F, System.Drawing.FontStyle.Bold);
+            this.button32.ForeColor = System.Drawing.Color.Black;
+            this.button32.Location = new System.Drawing.Point(89, 77);
+            this.button32.Name = "button32";
+            this.button32.Size = new System.Drawing.Size(80, 65);
+            this.button32.TabIndex = 6;
+            this.button32.Text = "5";
+            this.button32.Click += new System.EventHandler(this.buttonNumBadgeClick);
+            //
+            // button31
+            //
+            this.button31.BackColor = System.Drawing.Color.Silver;
+            this.button31.Font = new System.Drawing.Font("Tahoma", 24F, System.Drawing.FontStyle.Bold);
+            this.button31.ForeColor = System.Drawing.Color.Black;
+            this.button31.Location = new System.Drawing.Point(175, 77);
+            this.button31.Name = "button31";
+            this.button31.Size = new System.Drawing.Size(80, 65);
+            this.button31.TabIndex = 5;
+            this.button31.Text = "6";
+            this.button31.Click += new System.EventHandler(this.buttonNumBadgeClick);
+            //
+            // button30
+            //
+            this.button30.BackColor = System.Drawing.Color.Silver;
+            this.button30.Font = new System.Drawing.Font("Tahoma", 24F, System.Drawing.FontStyle.Bold);
+            this.button30.ForeColor = System.Drawing.Color.Black;
+            this.button30.Location = new System.Drawing.Point(3, 148);
+            this.button30.Name = "button30";
+            this.button30.Size = new System.Drawing.Size(80, 65);
+            this.button30.TabIndex = 4;
+            this.button30.Text = "8";
+            this.button30.Click += new System.EventHandler(this.buttonNumBadgeClick);
+            //
+            // button29
+            //
+            this.button29.BackColor = System.Drawing.Color.Silver;
+            this.button29.Font = new System.Drawing.Font("Tahoma", 24F, System.Drawing.FontStyle.Bold);
+            this.button29.ForeColor = System.Drawing.Color.Black;
+            this.button29.Location = new System.Drawing.Point(89, 148);
+            this.button29.Name = "button29";
+            this.button29.Size = new System.Drawing.Size(80, 65);
+            this.button29.TabIndex = 3;
+            this.button29.Text = "9";
+            this.button29.Click += new System.EventHandler(this.buttonNumBadgeClick);
+            //
+            // button28
+            //
+            this.button28.BackColor = System.Drawing.Color.Silver;
+            this.button28.Font = new System.Drawing.Font("Tahoma", 24F, System.Drawing.FontStyle.Bold);
+            this.button28.ForeColor = System.Drawing.Color.Black;
+            this.button28.Location = new System.Drawing.Point(261, 77);
+            this.button28.Name = "button28";
+            this.button28.Size = new System.Drawing.Size(80, 65);
+            this.button28.TabIndex = 2;
+            this.button28.Text = "7";
+            this.button28.Click += new System.EventHandler(this.buttonNumBadgeClick);
+            //
+            // button21
+            //
+            this.button21.BackColor = System.Drawing.Color.Silver;
+            this.button21.Font = new System.Drawing.Font("Tahoma", 24F, System.Drawing.FontStyle.Bold);
+            this.button21.ForeColor = System.Drawing.Color.Black;
+            this.button21.Location = new System.Drawing.Point(261, 6);
+            this.button21.Name = "button21";
+            this.button21.Size = new System.Drawing.Size(80, 65);
+            this.button21.TabIndex = 1;
+            this.button21.Text = "3";
+            this.button21.Click += new System.EventHandler(this.buttonNumBadgeClick);
+            //
+            // button_0
+            //
+            this.button_0.BackColor = System.Drawing.Color.Silver;
+            this.button_0.Font = new System.Drawing.Font("Tahoma", 24F, System.Drawing.FontStyle.Bold);
+            this.button_0.ForeColor = System.Drawing.Color.Black;
+            this.button_0.Location = new System.Drawing.Point(3, 6);
+            this.button_0.Name = "button_0";
+            this.button_0.Size = new System.Drawing.Size(80, 65);
+            this.button_0.TabIndex = 0;
+            this.button_0.Text = "0";
+            this.button_0.Click += new System.EventHandler(this.buttonNumBadgeClick);
+            //
+            // buttonValider
+            //
+            this.buttonValider.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.buttonValider.BackColor = System.Drawing.Color.Gray;
+            this.buttonValider.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.buttonValider.Font = new System.Drawing.Font("Tahoma", 20F, System.Drawing.FontStyle.Regular);
+            this.buttonValider.Location = new System.Drawing.Point(412, 367);
+            this.buttonValider.Name = "buttonValider";
+            this.buttonValider.Size = new System.Drawing.Size(160, 76);
+            this.buttonValider.TabIndex = 4;
+            this.buttonValider.TabStop = false;
+            this.buttonValider.Text = "Valider";
+            this.buttonValider.Click += new System.EventHandler(this.buttonValider_Click);
+            //
+            // labelNum
+            //
+            this.labelNum.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)
+                        | System.Windows.Forms.AnchorStyles.Right)));
+            this.labelNum.Font = new System.Drawing.Font("Tahoma", 24F, System.Drawing.FontStyle.Regular);
+            this.labelNum.Location = new System.Drawing.Point(89, 79);
+            this.labelNum.Name = "labelNum";
+            this.labelNum.Size = new System.Drawing.Size(604, 42);
+            this.labelNum.Text = "...";
+            this.labelNum.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+            //
+            // ConfirmBadgeForm
+            //
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            this.AutoScroll = true;
+            this.BackColor = System.Drawing.Color.FromArgb(46, 57, 117);
+            this.ClientSize = new System.Drawing.Size(798, 455);
+            this.Controls.Add(this.labelNum);
+            this.Controls.Add(this.buttonValider);
+            this.Controls.Add(this.panelButtonsNumBadge);
+            this.Controls.Add(this.labelbadge);
+            this.Controls.Add(this.labelMsg);
+            this.Controls.Add(this.buttonCancel);
+            this.ForeColor = System.Drawing.Color.LightGray;
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+            this.KeyPreview = true;
+            this.Name = "ConfirmBadgeForm";
+            this.Text = "Passer le badge";
+            this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.ConfirmBadgeForm_KeyPress);
+            this.panelButtonsNumBadge.ResumeLayout(false);
+            this.ResumeLayout(false);
+
+        }
+        #region Singletons
+
+		/// <summary>
+		/// Afficher le formulaire et attendre la validation ou le non au badge de contrôle
+		/// </summary>
+		/// <returns></returns>
+        public static System.Windows.Forms.DialogResult confirm()
+        {
+            try
+            {
+                using (ConfirmBadgeForm f = new ConfirmBadgeForm())
+                {
+                    return f.ShowDialog();
+                }
+            }
+            catch
+            {
+                return System.Windows.Forms.DialogResult.No;
+            }
+        }
+		/// <summary>
+        /// Afficher le formulaire et attendre la validation ou le non au badge spécifié
+		/// </summary>
+        /// <param name="v_badgeControl">Badge à saisir.</param>
+		/// <returns></returns>
+        public static System.Windows.Forms.DialogResult confirm(string v_badgeControl)
+        {
+            try
+            {
+                using (ConfirmBadgeForm f = new ConfirmBadgeForm())
+                {
+                    f._badgesControl = new string[] { v_badgeControl };
+                    return f.ShowDialog();
+                }
+            }
+            catch
+            {
+                return System.Windows.Forms.DialogResult.No;
+            }
+        }
+
+		/// <summary>
+        /// Afficher le formulaire et attendre la validation ou le non au badge spécifié
+		/// </summary>
+        /// <param name="v_badgesControl">Badge à saisir.</param>
+		/// <returns></returns>
+        public static System.Windows.Forms.DialogResult confirm(string[] v_badgesControl)
+        {
+            try
+            {
+                using (ConfirmBadgeForm f = new ConfirmBadgeForm())
+                {
+                    f._badgesControl = v_badgesControl;
+                    return f.ShowDialog();
+                }
+            }
+            catch
+            {
+                return System.Windows.Forms.DialogResult.No;
+            }
+        }
+        private string _badgeLu = "";
+        /// <summary>
+        /// Constructeur
+        /// </summary>
+        public ConfirmBadgeForm()
+        {
+            //
+            // Required for Windows Form Designer support
+            //
+            InitializeComponent();
+            labelNum.Text = "";
+            labelbadge.Text = "";
+            WaitNewBadge.newBadge = "";
+            System.Threading.TimerCallback timeCB = new System.Threading.TimerCallback(OnTimerCheckNewbadge);
+            timerCheckNewBadge = new System.Threading.Timer(timeCB, null, 200, 200);
+        }
+
+        private void ConfirmBadgeForm_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
+        {
+            string newBadge = "";
+            if (e.KeyChar == MIVENIX.TouchPanelCongig.config.keyboardReaderStartChar)
+            {
+                newBadge = "";
+                return;
+            }
+            else if (e.KeyChar == MIVENIX.TouchPanelCongig.config.keyboardReaderEndChar || e.KeyChar == '\r')
+            {
+                newBadge = _badgeLu;
+                _badgeLu = "";
+                if (ValideNewbadge(newBadge))
+                    setDialogResultOK(null, null);
+            }
+            else if((e.KeyChar >= '0' & e.KeyChar <= '9') || (e.KeyChar >= 'A' & e.KeyChar <= 'Z') || (e.KeyChar >= 'a' & e.KeyChar <= 'z'))
+            { 
+                _badgeLu += e.KeyChar;
+                labelNum.Text = _badgeLu;
+            }
+        }
+
+        private bool ValideNewbadge(string newBadge)
+        {
+
+            WaitNewBadge.newBadge = "";
+            timerCheckNewBadge.Change(-1, -1);
+            if (isValidePass(newBadge))
+            {
+                return true;
+            }
+            MessageForm.ShowFlash("Mauvais badge", 1500);
+                timerCheckNewBadge.Change(200, 200);
+            return false;
+        }
+        private bool isValidePass(string value)
+        {
+            if (value == _jokerBadge)
+                return true;
+
+            if (_badgesControl != null)
+                foreach (string badge in _badgesControl)
+                {
+                    if (value == badge)
+                        return true;
+                }
+            return false;
+        }
+        delegate void SetTextDelegate(System.Windows.Forms.Control sender, string text);
+        private void displayText(System.Windows.Forms.Control sender, string text)
+        {
+            if (sender.InvokeRequired)
+            {
+                object[] param;
+                param = new object[] { sender, text };
+                SetTextDelegate add = new SetTextDelegate(displayText);
+                this.BeginInvoke(add, param);
+            }
+            else
+                sender.Text = text;
+        }
+
+        private void OnTimerCheckNewbadge(object state)
+        {
+            try
+            {
+                if (WaitNewBadge.newBadge != "")
+                {
+                    timerCheckNewBadge.Change(-1, -1);
+                    if (ValideNewbadge(WaitNewBadge.newBadge))
+                        setDialogResultOK(null, null);
+                }
+            }
+            catch { }
+        }
+
+        #endregion
+
+        private void setDialogResultOK(object sender, System.EventArgs e)
+        {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new System.EventHandler(setDialogResultOK));
+                return;
+            }
+            this.DialogResult = System.Windows.Forms.DialogResult.OK;
+        }
+
+        private void buttonClearNum_Click(object sender, System.EventArgs e)
+        {
+            labelNum.Text = "";
+        }
+
+        private void buttonNumBadgeClick(object sender, System.EventArgs e)
+        {
+            labelNum.Text += ((System.Windows.Forms.Button)sender).Text;
+            if (isValidePass(labelNum.Text))
+            {
+                timerCheckNewBadge.Change(-1, -1);
+                setDialogResultOK(null, null);
+            }
+        }
+
+        private void buttonValider_Click(object sender, System.EventArgs e)
+        {
+            if (isValidePass(labelNum.Text))
+            {
+                timerCheckNewBadge.Change(-1, -1);
+                setDialogResultOK(null, null);
+            }
+            else
+                labelNum.Text = "";
+
+        }
+
+    }
+}
