@@ -107,9 +107,9 @@ namespace MIVENIX
 
             try
             {
-                // Ranges are appended to the list without clearing it first, so each call adds the
-                // rows again.
+                // The list is cleared once the table is read, so each call holds only its rows.
                 DataTable dt = dataconnection.Select("select * from MODELEBADGE_FOR_BADGES");
+                badgeModeleRangeList.Clear();
 
                 foreach (DataRow row in dt.Rows)
                 {

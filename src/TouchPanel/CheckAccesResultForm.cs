@@ -47,12 +47,12 @@ namespace TouchPanel
             }
         }
         /// <summary>
-        /// Activated can fire more than once while the dialog is open. The wide-screen changes are
-        /// relative, so each run adds another 100 px to panelMsgAccess and moves labelAccesMsg up
-        /// another 30 px.
+        /// Activated can fire more than once while the dialog is open, but the wide-screen changes
+        /// are relative, so the handler unsubscribes itself and the setup runs once per dialog.
         /// </summary>
         private void CheckAccesResultForm_Activated(object sender, EventArgs e)
         {
+            this.Activated -= new System.EventHandler(this.CheckAccesResultForm_Activated);
             // The designer layout is 798 px wide; anything over 1000 px gets the larger fonts and
             // photo panel.
             if (this.Width>1000)

@@ -44,6 +44,7 @@ namespace TouchPanel
 
             _photocopieControl.ended += new PhotocopieEventHandler(this._photocopie_ended);
             _photocopieControl.newPhoto += new PhotocopieEventHandler(this._photocopie_newPhoto);
+            _photocopieControl.newMsg += new System.EventHandler<DMI.MsgEventArgs>(this.displayLog);
         }
 
 

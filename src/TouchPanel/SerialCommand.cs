@@ -108,11 +108,11 @@ namespace TouchPanel
         {
             String cmd;
 
-            // _relayNum is not reset with the other fields, so an "openrelay" frame with no digits
-            // reports the relay number from the previous openrelay.
+            // Every field is reset, so an "openrelay" frame with no digits reports relay 0.
             _badge = "";
             _command = Command.none;
             _individu = 0;
+            _relayNum = 0;
             // Only cols[1] is used, so in "a=b=c" the value is "b"; with no '=' the value stays
             // empty.
             String[] cols = _newCommand.Split( '=');		// on sépare la commande de sa valeur
