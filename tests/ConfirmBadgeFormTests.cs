@@ -1,6 +1,7 @@
 using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using TouchPanel;
 using Xunit;
@@ -32,10 +33,15 @@ namespace Tests
         }
 
         [Fact]
-        public void WaitNewBadge_leBadgeDuProgrammeConfirme()
+        public void WaitNewBadge_mauvaisBadgePuisLeBon()
         {
-            Assert.Equal(DialogResult.OK, Pendant<ConfirmBadgeForm, DialogResult>(
-                () => ConfirmBadgeForm.confirm(new[] { "1111", "5678" }), f => WaitNewBadge.newBadge = "5678"));
+            Assert.Equal(DialogResult.OK, Pendant<ConfirmBadgeForm, DialogResult>(() => ConfirmBadgeForm.confirm(new[] { "1111", "5678" }), f =>
+            {
+                WaitNewBadge.newBadge = "0000";
+                Thread.Sleep(2200);
+                Assert.Equal(DialogResult.None, f.DialogResult);
+                WaitNewBadge.newBadge = "5678";
+            }));
         }
 
         [Fact]

@@ -44,4 +44,4 @@ socat_pid=$!
 trap 'kill $socat_pid 2>/dev/null || true' EXIT
 for i in $(seq 20); do [ -e COM7.peer ] && break; sleep 0.2; done
 
-xvfb-run -a sh -c "openbox & sleep 1; LD_PRELOAD=$racine/$sortie/libmodemctl.so mono $runner Tests.dll -parallel none -noshadow"
+timeout 900 xvfb-run -a sh -c "openbox & sleep 1; LD_PRELOAD=$racine/$sortie/libmodemctl.so mono $runner Tests.dll -parallel none -noshadow"
