@@ -9,8 +9,6 @@ namespace Phidgets
     {
         public int Index;
         public bool Value;
-
-        public InputChangeEventArgs(int v_index, bool v_value) { Index = v_index; Value = v_value; }
     }
 
     public delegate void InputChangeEventHandler(object sender, InputChangeEventArgs e);
