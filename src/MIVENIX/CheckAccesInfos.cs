@@ -9,7 +9,7 @@ namespace MIVENIX
     {
         public enum CodeRetourEnum { AccesAutorise, AccesRefuse, DroitsEpuises }
 
-        public CodeRetourEnum codeRetour = CodeRetourEnum.AccesAutorise;
+        public CodeRetourEnum codeRetour;
         public Individu individu;
         public decimal soldeService;
         public decimal montantRepas;
