@@ -3,6 +3,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using MIVENIX;
 using TouchPanel;
 using Xunit;
 using static Tests.Fenetres;
@@ -30,6 +31,36 @@ namespace Tests
         {
             Assert.Equal(DialogResult.OK, Pendant<ConfirmBadgeForm, DialogResult>(() => ConfirmBadgeForm.confirm("1234"), f => Tape(f, "1234")));
             Assert.Equal(DialogResult.OK, Pendant<ConfirmBadgeForm, DialogResult>(() => ConfirmBadgeForm.confirm(), f => Tape(f, "314159")));
+        }
+
+        [Fact]
+        public void CodeMaitreDesReglages_apresUnMauvaisCodeValide()
+        {
+            TouchPanelCongig.config.jokerBadge = "2718";
+            try
+            {
+                Assert.Equal(DialogResult.OK, Pendant<ConfirmBadgeForm, DialogResult>(() => ConfirmBadgeForm.confirm(), f =>
+                {
+                    Tape(f, "314159");
+                    ((Button)Controle(f, "buttonValider")).PerformClick();
+                    Assert.Equal(DialogResult.None, f.DialogResult);
+                    Assert.Equal("", Controle(f, "labelNum").Text);
+                    Tape(f, "2718");
+                }));
+            }
+            finally
+            {
+                TouchPanelCongig.config.jokerBadge = "314159";
+            }
+        }
+
+        [Fact]
+        public void Annuler_laFenetreFermeeNePrendPlusDeBadge()
+        {
+            Assert.Equal(DialogResult.Cancel, Pendant<ConfirmBadgeForm, DialogResult>(() => ConfirmBadgeForm.confirm("1234"), f => ((Button)Controle(f, "buttonCancel")).PerformClick()));
+            WaitNewBadge.newBadge = "0000";
+            Thread.Sleep(600);
+            Assert.Equal("0000", WaitNewBadge.newBadge);
         }
 
         [Fact]

@@ -1,3 +1,5 @@
+using System.IO;
+using DMI;
 using MIVENIX;
 using Xunit;
 
@@ -21,7 +23,10 @@ namespace Tests
         [Fact]
         public void LeMasqueLivreDonneLeTicket()
         {
-            string[] mask = PrinterFields.loadMaskFromFile();
+            string[] mask;
+            // Ouvert en lecture seule ailleurs, le masque se lit quand même
+            using (new FileStream(DMIFileNameFunctions.AddToApplicationPath("mask.ini"), FileMode.Open, FileAccess.Read, FileShare.Read))
+                mask = PrinterFields.loadMaskFromFile();
             string[] ticket = PrinterFields.replaceFields(mask, Resultat(4.5m, 8m));
 
             Assert.Equal(mask.Length, ticket.Length);

@@ -64,7 +64,7 @@ namespace MIVENIX
 		public static string[] loadMaskFromFile()
 		{
 			string path=DMIFileNameFunctions.AddToApplicationPath("mask.ini");
-			FileStream fs = new FileStream (path, FileMode.Open);
+			FileStream fs = new FileStream (path, FileMode.Open, FileAccess.Read);
 			StreamReader sr = new StreamReader(fs);
 
 			int nbLines=0;
@@ -85,7 +85,7 @@ namespace MIVENIX
 
 			// The line count from the first pass sizes the array, so the file must not gain lines
 			// between the two passes.
-			fs = new FileStream (path, FileMode.Open);
+			fs = new FileStream (path, FileMode.Open, FileAccess.Read);
 			sr = new StreamReader(fs);
 			try 
 			{

@@ -17,5 +17,10 @@ namespace MIVENIX
         /// </summary>
         public char keyboardReaderStartChar = ';';
         public char keyboardReaderEndChar = '?';
+
+        /// <summary>
+        /// Code maître accepté par la confirmation au badge de contrôle
+        /// </summary>
+        public string jokerBadge = "314159";
     }
 }

@@ -2,7 +2,6 @@ namespace TouchPanel
 {
     public class ConfirmBadgeForm : System.Windows.Forms.Form
     {
-        const string _jokerBadge = "314159";
         protected string[] _badgesControl;
 
         System.Threading.Timer timerCheckNewBadge;
@@ -21,6 +20,8 @@ namespace TouchPanel
             {
                 components.Dispose();
             }
+            if (disposing)
+                timerCheckNewBadge.Dispose();
             base.Dispose(disposing);
         }
 
@@ -253,7 +254,7 @@ namespace TouchPanel
             //
             this.buttonValider.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
             this.buttonValider.BackColor = System.Drawing.Color.Gray;
-            this.buttonValider.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.buttonValider.DialogResult = System.Windows.Forms.DialogResult.None;
             this.buttonValider.Font = new System.Drawing.Font("Tahoma", 20F, System.Drawing.FontStyle.Regular);
             this.buttonValider.Location = new System.Drawing.Point(412, 367);
             this.buttonValider.Name = "buttonValider";
@@ -380,7 +381,7 @@ namespace TouchPanel
             string newBadge = "";
             if (e.KeyChar == MIVENIX.TouchPanelCongig.config.keyboardReaderStartChar)
             {
-                newBadge = "";
+                _badgeLu = "";
                 return;
             }
             else if (e.KeyChar == MIVENIX.TouchPanelCongig.config.keyboardReaderEndChar || e.KeyChar == '\r')
@@ -412,7 +413,7 @@ namespace TouchPanel
         }
         private bool isValidePass(string value)
         {
-            if (value == _jokerBadge)
+            if (value == MIVENIX.TouchPanelCongig.config.jokerBadge)
                 return true;
 
             if (_badgesControl != null)
@@ -465,6 +466,7 @@ namespace TouchPanel
 
         private void buttonClearNum_Click(object sender, System.EventArgs e)
         {
+            _badgeLu = "";
             labelNum.Text = "";
         }
 
@@ -486,7 +488,10 @@ namespace TouchPanel
                 setDialogResultOK(null, null);
             }
             else
+            {
+                _badgeLu = "";
                 labelNum.Text = "";
+            }
 
         }
 

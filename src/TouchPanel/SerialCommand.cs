@@ -303,11 +303,11 @@ namespace TouchPanel
         /// </summary>
         protected virtual void DoOnNewCommand()
         {
-            if( this.OnCommand != null)
+            // Copying the delegate first keeps a handler unsubscribing on another thread from
+            // nulling it between the test and the call.
+            EventSerialCommand onNewCommand = this.OnCommand;
+            if( onNewCommand != null)
             {
-                // Copying the delegate first keeps a handler unsubscribing on another thread from
-                // nulling it between the test and the call.
-                EventSerialCommand onNewCommand = this.OnCommand;
                 SerialCommandEventArgs e = new SerialCommandEventArgs();
                 e.badge = _badge;
                 e.individu = _individu;
