@@ -35,13 +35,13 @@ namespace TouchPanel
         #endregion
         private System.Windows.Forms.Button button_1;
         private System.Windows.Forms.Button button_2;
-        private System.Windows.Forms.Button button33;
-        private System.Windows.Forms.Button button32;
-        private System.Windows.Forms.Button button31;
-        private System.Windows.Forms.Button button30;
-        private System.Windows.Forms.Button button29;
-        private System.Windows.Forms.Button button28;
-        private System.Windows.Forms.Button button21;
+        private System.Windows.Forms.Button button_4;
+        private System.Windows.Forms.Button button_5;
+        private System.Windows.Forms.Button button_6;
+        private System.Windows.Forms.Button button_8;
+        private System.Windows.Forms.Button button_9;
+        private System.Windows.Forms.Button button_7;
+        private System.Windows.Forms.Button button_3;
         private System.Windows.Forms.Button button_0;
         private System.Windows.Forms.Button buttonValider;
         private System.Windows.Forms.Label labelNum;
@@ -55,13 +55,13 @@ namespace TouchPanel
             this.buttonClearBadge = new System.Windows.Forms.Button();
             this.button_1 = new System.Windows.Forms.Button();
             this.button_2 = new System.Windows.Forms.Button();
-            this.button33 = new System.Windows.Forms.Button();
-            this.button32 = new System.Windows.Forms.Button();
-            this.button31 = new System.Windows.Forms.Button();
-            this.button30 = new System.Windows.Forms.Button();
-            this.button29 = new System.Windows.Forms.Button();
-            this.button28 = new System.Windows.Forms.Button();
-            this.button21 = new System.Windows.Forms.Button();
+            this.button_4 = new System.Windows.Forms.Button();
+            this.button_5 = new System.Windows.Forms.Button();
+            this.button_6 = new System.Windows.Forms.Button();
+            this.button_8 = new System.Windows.Forms.Button();
+            this.button_9 = new System.Windows.Forms.Button();
+            this.button_7 = new System.Windows.Forms.Button();
+            this.button_3 = new System.Windows.Forms.Button();
             this.button_0 = new System.Windows.Forms.Button();
             this.buttonValider = new System.Windows.Forms.Button();
             this.labelNum = new System.Windows.Forms.Label();
@@ -106,13 +106,13 @@ namespace TouchPanel
             this.panelButtonsNumBadge.Controls.Add(this.buttonClearBadge);
             this.panelButtonsNumBadge.Controls.Add(this.button_1);
             this.panelButtonsNumBadge.Controls.Add(this.button_2);
-            this.panelButtonsNumBadge.Controls.Add(this.button33);
-            this.panelButtonsNumBadge.Controls.Add(this.button32);
-            this.panelButtonsNumBadge.Controls.Add(this.button31);
-            this.panelButtonsNumBadge.Controls.Add(this.button30);
-            this.panelButtonsNumBadge.Controls.Add(this.button29);
-            this.panelButtonsNumBadge.Controls.Add(this.button28);
-            this.panelButtonsNumBadge.Controls.Add(this.button21);
+            this.panelButtonsNumBadge.Controls.Add(this.button_4);
+            this.panelButtonsNumBadge.Controls.Add(this.button_5);
+            this.panelButtonsNumBadge.Controls.Add(this.button_6);
+            this.panelButtonsNumBadge.Controls.Add(this.button_8);
+            this.panelButtonsNumBadge.Controls.Add(this.button_9);
+            this.panelButtonsNumBadge.Controls.Add(this.button_7);
+            this.panelButtonsNumBadge.Controls.Add(this.button_3);
             this.panelButtonsNumBadge.Controls.Add(this.button_0);
             this.panelButtonsNumBadge.Location = new System.Drawing.Point(226, 119);
             this.panelButtonsNumBadge.Name = "panelButtonsNumBadge";
@@ -154,89 +154,89 @@ namespace TouchPanel
             this.button_2.Text = "2";
             this.button_2.Click += new System.EventHandler(this.buttonNumBadgeClick);
             //
-            // button33
+            // button_4
             //
-            this.button33.BackColor = System.Drawing.Color.Silver;
-            this.button33.Font = new System.Drawing.Font("Tahoma", 24F, System.Drawing.FontStyle.Bold);
-            this.button33.ForeColor = System.Drawing.Color.Black;
-            this.button33.Location = new System.Drawing.Point(3, 77);
-            this.button33.Name = "button33";
-            this.button33.Size = new System.Drawing.Size(80, 65);
-            this.button33.TabIndex = 7;
-            this.button33.Text = "4";
-            this.button33.Click += new System.EventHandler(this.buttonNumBadgeClick);
+            this.button_4.BackColor = System.Drawing.Color.Silver;
+            this.button_4.Font = new System.Drawing.Font("Tahoma", 24F, System.Drawing.FontStyle.Bold);
+            this.button_4.ForeColor = System.Drawing.Color.Black;
+            this.button_4.Location = new System.Drawing.Point(3, 77);
+            this.button_4.Name = "button_4";
+            this.button_4.Size = new System.Drawing.Size(80, 65);
+            this.button_4.TabIndex = 7;
+            this.button_4.Text = "4";
+            this.button_4.Click += new System.EventHandler(this.buttonNumBadgeClick);
             //
-            // button32
+            // button_5
             //
-            this.button32.BackColor = System.Drawing.Color.Silver;
-            this.button32.Font = new System.Drawing.Font("Tahoma", 24F, System.Drawing.FontStyle.Bold);
-            this.button32.ForeColor = System.Drawing.Color.Black;
-            this.button32.Location = new System.Drawing.Point(89, 77);
-            this.button32.Name = "button32";
-            this.button32.Size = new System.Drawing.Size(80, 65);
-            this.button32.TabIndex = 6;
-            this.button32.Text = "5";
-            this.button32.Click += new System.EventHandler(this.buttonNumBadgeClick);
+            this.button_5.BackColor = System.Drawing.Color.Silver;
+            this.button_5.Font = new System.Drawing.Font("Tahoma", 24F, System.Drawing.FontStyle.Bold);
+            this.button_5.ForeColor = System.Drawing.Color.Black;
+            this.button_5.Location = new System.Drawing.Point(89, 77);
+            this.button_5.Name = "button_5";
+            this.button_5.Size = new System.Drawing.Size(80, 65);
+            this.button_5.TabIndex = 6;
+            this.button_5.Text = "5";
+            this.button_5.Click += new System.EventHandler(this.buttonNumBadgeClick);
             //
-            // button31
+            // button_6
             //
-            this.button31.BackColor = System.Drawing.Color.Silver;
-            this.button31.Font = new System.Drawing.Font("Tahoma", 24F, System.Drawing.FontStyle.Bold);
-            this.button31.ForeColor = System.Drawing.Color.Black;
-            this.button31.Location = new System.Drawing.Point(175, 77);
-            this.button31.Name = "button31";
-            this.button31.Size = new System.Drawing.Size(80, 65);
-            this.button31.TabIndex = 5;
-            this.button31.Text = "6";
-            this.button31.Click += new System.EventHandler(this.buttonNumBadgeClick);
+            this.button_6.BackColor = System.Drawing.Color.Silver;
+            this.button_6.Font = new System.Drawing.Font("Tahoma", 24F, System.Drawing.FontStyle.Bold);
+            this.button_6.ForeColor = System.Drawing.Color.Black;
+            this.button_6.Location = new System.Drawing.Point(175, 77);
+            this.button_6.Name = "button_6";
+            this.button_6.Size = new System.Drawing.Size(80, 65);
+            this.button_6.TabIndex = 5;
+            this.button_6.Text = "6";
+            this.button_6.Click += new System.EventHandler(this.buttonNumBadgeClick);
             //
-            // button30
+            // button_8
             //
-            this.button30.BackColor = System.Drawing.Color.Silver;
-            this.button30.Font = new System.Drawing.Font("Tahoma", 24F, System.Drawing.FontStyle.Bold);
-            this.button30.ForeColor = System.Drawing.Color.Black;
-            this.button30.Location = new System.Drawing.Point(3, 148);
-            this.button30.Name = "button30";
-            this.button30.Size = new System.Drawing.Size(80, 65);
-            this.button30.TabIndex = 4;
-            this.button30.Text = "8";
-            this.button30.Click += new System.EventHandler(this.buttonNumBadgeClick);
+            this.button_8.BackColor = System.Drawing.Color.Silver;
+            this.button_8.Font = new System.Drawing.Font("Tahoma", 24F, System.Drawing.FontStyle.Bold);
+            this.button_8.ForeColor = System.Drawing.Color.Black;
+            this.button_8.Location = new System.Drawing.Point(3, 148);
+            this.button_8.Name = "button_8";
+            this.button_8.Size = new System.Drawing.Size(80, 65);
+            this.button_8.TabIndex = 4;
+            this.button_8.Text = "8";
+            this.button_8.Click += new System.EventHandler(this.buttonNumBadgeClick);
             //
-            // button29
+            // button_9
             //
-            this.button29.BackColor = System.Drawing.Color.Silver;
-            this.button29.Font = new System.Drawing.Font("Tahoma", 24F, System.Drawing.FontStyle.Bold);
-            this.button29.ForeColor = System.Drawing.Color.Black;
-            this.button29.Location = new System.Drawing.Point(89, 148);
-            this.button29.Name = "button29";
-            this.button29.Size = new System.Drawing.Size(80, 65);
-            this.button29.TabIndex = 3;
-            this.button29.Text = "9";
-            this.button29.Click += new System.EventHandler(this.buttonNumBadgeClick);
+            this.button_9.BackColor = System.Drawing.Color.Silver;
+            this.button_9.Font = new System.Drawing.Font("Tahoma", 24F, System.Drawing.FontStyle.Bold);
+            this.button_9.ForeColor = System.Drawing.Color.Black;
+            this.button_9.Location = new System.Drawing.Point(89, 148);
+            this.button_9.Name = "button_9";
+            this.button_9.Size = new System.Drawing.Size(80, 65);
+            this.button_9.TabIndex = 3;
+            this.button_9.Text = "9";
+            this.button_9.Click += new System.EventHandler(this.buttonNumBadgeClick);
             //
-            // button28
+            // button_7
             //
-            this.button28.BackColor = System.Drawing.Color.Silver;
-            this.button28.Font = new System.Drawing.Font("Tahoma", 24F, System.Drawing.FontStyle.Bold);
-            this.button28.ForeColor = System.Drawing.Color.Black;
-            this.button28.Location = new System.Drawing.Point(261, 77);
-            this.button28.Name = "button28";
-            this.button28.Size = new System.Drawing.Size(80, 65);
-            this.button28.TabIndex = 2;
-            this.button28.Text = "7";
-            this.button28.Click += new System.EventHandler(this.buttonNumBadgeClick);
+            this.button_7.BackColor = System.Drawing.Color.Silver;
+            this.button_7.Font = new System.Drawing.Font("Tahoma", 24F, System.Drawing.FontStyle.Bold);
+            this.button_7.ForeColor = System.Drawing.Color.Black;
+            this.button_7.Location = new System.Drawing.Point(261, 77);
+            this.button_7.Name = "button_7";
+            this.button_7.Size = new System.Drawing.Size(80, 65);
+            this.button_7.TabIndex = 2;
+            this.button_7.Text = "7";
+            this.button_7.Click += new System.EventHandler(this.buttonNumBadgeClick);
             //
-            // button21
+            // button_3
             //
-            this.button21.BackColor = System.Drawing.Color.Silver;
-            this.button21.Font = new System.Drawing.Font("Tahoma", 24F, System.Drawing.FontStyle.Bold);
-            this.button21.ForeColor = System.Drawing.Color.Black;
-            this.button21.Location = new System.Drawing.Point(261, 6);
-            this.button21.Name = "button21";
-            this.button21.Size = new System.Drawing.Size(80, 65);
-            this.button21.TabIndex = 1;
-            this.button21.Text = "3";
-            this.button21.Click += new System.EventHandler(this.buttonNumBadgeClick);
+            this.button_3.BackColor = System.Drawing.Color.Silver;
+            this.button_3.Font = new System.Drawing.Font("Tahoma", 24F, System.Drawing.FontStyle.Bold);
+            this.button_3.ForeColor = System.Drawing.Color.Black;
+            this.button_3.Location = new System.Drawing.Point(261, 6);
+            this.button_3.Name = "button_3";
+            this.button_3.Size = new System.Drawing.Size(80, 65);
+            this.button_3.TabIndex = 1;
+            this.button_3.Text = "3";
+            this.button_3.Click += new System.EventHandler(this.buttonNumBadgeClick);
             //
             // button_0
             //
