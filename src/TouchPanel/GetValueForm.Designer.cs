@@ -7,7 +7,7 @@ namespace TouchPanel
         /// </summary>
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.TextBox textBoxValue;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label labelMsg;
         private System.Windows.Forms.Button buttonValider;
         private System.Windows.Forms.Button buttonCancel;
         private System.Windows.Forms.CheckBox checkBoxOption;
@@ -19,7 +19,7 @@ namespace TouchPanel
                 using (GetValueForm f = new GetValueForm())
                 {
                     if (msg != System.String.Empty)
-                        f.label1.Text = msg;
+                        f.labelMsg.Text = msg;
 
                     if (value != System.String.Empty)
                         f.textBoxValue.Text = value;
@@ -46,7 +46,7 @@ namespace TouchPanel
                 using (GetValueForm f = new GetValueForm())
                 {
                     if (msg != System.String.Empty)
-                        f.label1.Text = msg;
+                        f.labelMsg.Text = msg;
 
                     if (value != System.String.Empty)
                         f.textBoxValue.Text = value;
@@ -100,7 +100,7 @@ namespace TouchPanel
         private void InitializeComponent()
 		{
             this.textBoxValue = new System.Windows.Forms.TextBox();
-            this.label1 = new System.Windows.Forms.Label();
+            this.labelMsg = new System.Windows.Forms.Label();
             this.buttonValider = new System.Windows.Forms.Button();
             this.buttonCancel = new System.Windows.Forms.Button();
             this.checkBoxOption = new System.Windows.Forms.CheckBox();
@@ -116,16 +116,16 @@ namespace TouchPanel
             this.textBoxValue.Size = new System.Drawing.Size(250, 29);
             this.textBoxValue.TabIndex = 0;
             //
-            // label1
+            // labelMsg
             //
-            this.label1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
+            this.labelMsg.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
-            this.label1.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Regular);
-            this.label1.Location = new System.Drawing.Point(3, 20);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(503, 33);
-            this.label1.Text = "Renseigner la valeur";
-            this.label1.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.labelMsg.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Regular);
+            this.labelMsg.Location = new System.Drawing.Point(3, 20);
+            this.labelMsg.Name = "labelMsg";
+            this.labelMsg.Size = new System.Drawing.Size(503, 33);
+            this.labelMsg.Text = "Renseigner la valeur";
+            this.labelMsg.TextAlign = System.Drawing.ContentAlignment.TopCenter;
             //
             // buttonValider
             //
@@ -168,7 +168,7 @@ namespace TouchPanel
             this.Controls.Add(this.checkBoxOption);
             this.Controls.Add(this.buttonCancel);
             this.Controls.Add(this.buttonValider);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.labelMsg);
             this.Controls.Add(this.textBoxValue);
             this.Name = "GetValueForm";
             this.Text = "Renseigner la valeur";
