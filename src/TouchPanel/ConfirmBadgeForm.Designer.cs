@@ -372,8 +372,7 @@ namespace TouchPanel
             labelNum.Text = "";
             labelbadge.Text = "";
             WaitNewBadge.newBadge = "";
-            System.Threading.TimerCallback timeCB = new System.Threading.TimerCallback(OnTimerCheckNewbadge);
-            timerCheckNewBadge = new System.Threading.Timer(timeCB, null, 200, 200);
+            timerCheckNewBadge = new System.Threading.Timer(new System.Threading.TimerCallback(OnTimerCheckNewbadge), null, 200, 200);
         }
 
         private void ConfirmBadgeForm_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
@@ -402,13 +401,13 @@ namespace TouchPanel
         {
 
             WaitNewBadge.newBadge = "";
-            timerCheckNewBadge.Change(-1, -1);
+            timerCheckNewBadge.Change(System.Threading.Timeout.Infinite, System.Threading.Timeout.Infinite);
             if (isValidePass(newBadge))
             {
                 return true;
             }
             MessageForm.ShowFlash("Mauvais badge", 1500);
-                timerCheckNewBadge.Change(200, 200);
+            timerCheckNewBadge.Change(200, 200);
             return false;
         }
         private bool isValidePass(string value)
@@ -428,12 +427,7 @@ namespace TouchPanel
         private void displayText(System.Windows.Forms.Control sender, string text)
         {
             if (sender.InvokeRequired)
-            {
-                object[] param;
-                param = new object[] { sender, text };
-                SetTextDelegate add = new SetTextDelegate(displayText);
-                this.BeginInvoke(add, param);
-            }
+                this.BeginInvoke(new SetTextDelegate(displayText), sender, text);
             else
                 sender.Text = text;
         }
@@ -444,7 +438,7 @@ namespace TouchPanel
             {
                 if (WaitNewBadge.newBadge != "")
                 {
-                    timerCheckNewBadge.Change(-1, -1);
+                    timerCheckNewBadge.Change(System.Threading.Timeout.Infinite, System.Threading.Timeout.Infinite);
                     if (ValideNewbadge(WaitNewBadge.newBadge))
                         setDialogResultOK(null, null);
                 }
@@ -475,7 +469,7 @@ namespace TouchPanel
             labelNum.Text += ((System.Windows.Forms.Button)sender).Text;
             if (isValidePass(labelNum.Text))
             {
-                timerCheckNewBadge.Change(-1, -1);
+                timerCheckNewBadge.Change(System.Threading.Timeout.Infinite, System.Threading.Timeout.Infinite);
                 setDialogResultOK(null, null);
             }
         }
@@ -484,7 +478,7 @@ namespace TouchPanel
         {
             if (isValidePass(labelNum.Text))
             {
-                timerCheckNewBadge.Change(-1, -1);
+                timerCheckNewBadge.Change(System.Threading.Timeout.Infinite, System.Threading.Timeout.Infinite);
                 setDialogResultOK(null, null);
             }
             else
