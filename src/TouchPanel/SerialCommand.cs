@@ -348,7 +348,7 @@ namespace TouchPanel
             // The payload is not escaped; a value containing STX or ETX would break the frame on
             // the other side, and multi-byte UTF-8 characters in names reach the receiver as
             // several bytes.
-            String dataToSend = ((char)STX) + data + ((char)ETX);
+            String dataToSend = STX + data + ETX;
             byte[] bytes = Encoding.UTF8.GetBytes( dataToSend);
             // Throws if called before open() or after close(), since _serialPort is null then.
             _serialPort.Write( bytes, 0, bytes.Length);
