@@ -94,12 +94,12 @@ namespace MIVENIX
 
             try
             {
-                // Any range row with model value 14 also sets the flag when the global model did
+                // Any range row with the SYTEL model also sets the flag when the global model did
                 // not.
                 if (!_haveBadgeSytel)
                     _haveBadgeSytel =
                         dataconnection.SelectInt("select count(*) as N from MODELEBADGE_FOR_BADGES where MODELEBADGE = " +
-                                                 14.ToString()) > 0;
+                                                 ((int)ModeleBadge.ModeleSYTEL).ToString()) > 0;
                 _haveModeleBadgeRange =
                     dataconnection.SelectInt("select count(*) as N from MODELEBADGE_FOR_BADGES") > 0;
             }
