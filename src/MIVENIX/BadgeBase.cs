@@ -73,12 +73,12 @@ namespace MIVENIX
         /// </summary>
         public void Deserialize(Stream stream)
         {
-            BinaryReader w = new BinaryReader(stream);
+            BinaryReader r = new BinaryReader(stream);
 
-            _num = w.ReadInt32();
-            _BadgeLu = w.ReadString();
-            _Type = (BadgeType)w.ReadInt32();
-            _Fonction = (BadgeFonction)w.ReadInt32();
+            _num = r.ReadInt32();
+            _BadgeLu = r.ReadString();
+            _Type = (BadgeType)r.ReadInt32();
+            _Fonction = (BadgeFonction)r.ReadInt32();
         }
 
         /// <summary>
