@@ -18,38 +18,38 @@ namespace MIVENIX
             for(int x=0;x<mask.Length;x++)
             {
 
-                string K = mask[x];
+                string ligne = mask[x];
 	            // Every placeholder is replaced on every line, so a line may hold any number of
 	            // them; lines without placeholders pass through as they are.
-	            K = K.Replace ("<date>", DateTime.Now.ToString ("dd/MM/yy HH:mm"));
-                K = K.Replace ("<nomprenom>", ca.individu.NomPrenom);
-                K = K.Replace ("<badge>", ca.individu.Badge);
-                K = K.Replace("<division>", ca.individu.divisionDes);
+	            ligne = ligne.Replace ("<date>", DateTime.Now.ToString ("dd/MM/yy HH:mm"));
+                ligne = ligne.Replace ("<nomprenom>", ca.individu.NomPrenom);
+                ligne = ligne.Replace ("<badge>", ca.individu.Badge);
+                ligne = ligne.Replace("<division>", ca.individu.divisionDes);
                 // This placeholder is always blanked, so it never shows on the ticket.
-                K = K.Replace("<regime>", "");
-                K = K.Replace("<solde>", DMIConvert.currencyToString (ca.soldeService) + " E");
+                ligne = ligne.Replace("<regime>", "");
+                ligne = ligne.Replace("<solde>", DMIConvert.currencyToString (ca.soldeService) + " E");
 
                 // A zero meal price prints nothing rather than "0 E".
                 if (ca.montantRepas != 0)
                 {
-                    K = K.Replace ("<tarif>", DMIConvert.currencyToString (ca.montantRepas) + " E");
+                    ligne = ligne.Replace ("<tarif>", DMIConvert.currencyToString (ca.montantRepas) + " E");
                 }
                 else
                 {
-                    K = K.Replace ("<tarif>", "");
+                    ligne = ligne.Replace ("<tarif>", "");
                 }
 
                 // When no meal credit is set, the ticket shows a fixed wording instead of an
                 // amount.
                 if (ca.creditRepasExists ())
                 {
-                    K = K.Replace ("<credit_repas>", DMIConvert.currencyToString ((decimal)ca.creditRepas));
+                    ligne = ligne.Replace ("<credit_repas>", DMIConvert.currencyToString ((decimal)ca.creditRepas));
                 }
                 else
                 {
-                    K = K.Replace ("<credit_repas>", "non defini");
+                    ligne = ligne.Replace ("<credit_repas>", "non defini");
                 }
-                output[x]=K;
+                output[x]=ligne;
             }
             return output;
         }
@@ -89,11 +89,11 @@ namespace MIVENIX
 			sr = new StreamReader(fs);
 			try 
 			{
-				string L;
+				string ligne;
 
-				while((L=sr.ReadLine())!=null)
+				while((ligne=sr.ReadLine())!=null)
 				{
-					output[actual++]=L;
+					output[actual++]=ligne;
 				}
 			} 
 			finally 
