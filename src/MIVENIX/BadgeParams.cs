@@ -186,8 +186,7 @@ namespace MIVENIX
         /// One entry per row, taken from the first column. A value that does not parse becomes site
         /// 0, so the array always keeps the row count.
         /// </summary>
-        public void LoadSiteID
-            (DataTable ListID)
+        public void LoadSiteID(DataTable ListID)
         {
             sitesID = new int[ListID.Rows.Count];
             for (int x = 0; x < ListID.Rows.Count; x++)
